@@ -1,0 +1,9 @@
+namespace Common_CompoundDocumentParser
+{
+    public enum SpreadseetProtectionStyle : int
+    {
+        NoProtection,
+        ProtectedButNoPassword,
+        ProtectedWithPassword
+    }
+}

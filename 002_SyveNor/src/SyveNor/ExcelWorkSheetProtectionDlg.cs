@@ -45,11 +45,11 @@ namespace SyveNor
                         tpg.ToolTipText = GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg7;
                         tpg.ImageIndex = -1; 
                         break;
-                    case SpreadseetProtectionStyle.Protect:
+                    case SpreadseetProtectionStyle.ProtectedWithPassword:
                         tpg.ToolTipText = GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg6;
                         tpg.ImageIndex = 0;  
                         break;
-                    case SpreadseetProtectionStyle.DifferentSelectionsWhenProtecting:
+                    case SpreadseetProtectionStyle.ProtectedButNoPassword:
                         tpg.ToolTipText = "";
                         tpg.ImageIndex = 1; 
                         break;

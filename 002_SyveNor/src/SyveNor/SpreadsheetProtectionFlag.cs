@@ -24,6 +24,8 @@ namespace SyveNor
         Sheet = 32768,
         NoProtection = 65536,
         ChangePassword = 131072,
-        RemovePassword = 262144
+        RemovePassword = 262144,
+        RemoveExistingPassword = 0x20000,
+        KeepExistingPassword = 0x40000
     }
 }

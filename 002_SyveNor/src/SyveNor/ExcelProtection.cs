@@ -81,6 +81,7 @@ namespace SyveNor
             wInfo.wkbStructureProtection = wkbStructureProtection;
             wInfo.wkbWindowsProtection = wkbWindowsProtection;
             wsDlg.WorkbookProtectionInfo = wInfo;
+            wsDlg.FreezeStatus();
 
             // Display the Workbook protection dialog box
             System.Windows.Forms.DialogResult dlgResult=wsDlg.ShowDialog();
@@ -177,12 +178,12 @@ namespace SyveNor
                         else if ((curFlags & SpreadsheetProtectionFlag.KeepExistingPassword) == SpreadsheetProtectionFlag.KeepExistingPassword)
                         {
                             LogServices.Log.LogThis("Keep existing password" + curSheetName + "&", LogServices.eloglevel.trace);
-                            this.ProtectSheet(newState, newPassword, true);
+                            this.ProtectSheet(newState, newPassword, false);
                         }
                         else // change password to a new one
                         {
                             LogServices.Log.LogThis("Change existing password" + curSheetName + "&", LogServices.eloglevel.trace);
-                            this.ProtectSheet(newState, newPassword, false);
+                            this.ProtectSheet(newState, newPassword, true);
                         }
                         this.AddProtectionToWorksheet(wkSheet, newState);
                     }
@@ -366,9 +367,9 @@ namespace SyveNor
                 var WkPro = wkb.WorkbookProtection;
                 if (WkPro != null)
                 {
-                    if (WkPro.LockWindows == null || WkPro.LockWindows.ToString() != "0")
+                    if (WkPro.LockWindows == null || !WkPro.LockWindows.Value)
                     {
-                       if (WkPro.LockStructure==null || WkPro.LockStructure.ToString()!="0")
+                       if (WkPro.LockStructure==null || !WkPro.LockStructure.Value)
                             return false;
                     }
                     return true;
@@ -424,8 +425,8 @@ namespace SyveNor
                 return;
             }
 
-            LocskStructure = wkbPro.LockStructure != null && wkbPro.LockStructure.ToString()=="0" ? true : false;
-            LockWindows = wkbPro.LockWindows != null && wkbPro.LockWindows.ToString() == "0" ? true : false;
+            LocskStructure = wkbPro.LockStructure != null && wkbPro.LockStructure.Value ? true : false;
+            LockWindows = wkbPro.LockWindows != null && wkbPro.LockWindows.Value ? true : false;
             isPwdProtected = string.IsNullOrEmpty(wkbPro.WorkbookPassword)==false;
             HashedPwd = wkbPro.WorkbookPassword;
         }

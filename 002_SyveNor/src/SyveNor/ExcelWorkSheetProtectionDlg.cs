@@ -128,12 +128,12 @@ namespace SyveNor
                         {
                             RadioButton ab;
                             ab = GetSelectedRadioButton(tbPg);
-                            if (ab.Name == "RemovePassword")
+                            if (ab.Name == "radioButtonShtDoNotUsePassword")
                                 flag |= (SpreadsheetProtectionFlag)0x20000;
-                            else if (ab.Name == "radioButtonKeepPassword")
+                            else if (ab.Name == "radioButtonShtKeepExistingPassword")
                                 flag |= (SpreadsheetProtectionFlag)0x40000;
                             TextBox tb = GetChildTextBox(tbPg);
-                            if (ab.Tag.ToString() == "ChangePassword")
+                            if (ab.Name == "radioButtonShtChangePassword")
                                 m_SpreasheetProtectionInfo[key] = new KeyValuePair<string, SpreadsheetProtectionFlag>(tb.Text, flag);
                             else
                                 m_SpreasheetProtectionInfo[key] = new KeyValuePair<string, SpreadsheetProtectionFlag>(Passwords[i], flag);
@@ -356,7 +356,7 @@ namespace SyveNor
                     TabPage tb = GetTabPageParent(SpreadsheetProtectionCheckBoxes[i]);
                     RadioButton rb = GetSelectedRadioButton(tb);
 
-                    if (rb.Tag.ToString() == "ChangePassword")
+                    if (rb.Name == "radioButtonShtChangePassword")
                     {
                         TextBox tx = GetChildTextBox(tb);
                         if (tx.Text.Trim() == "")

@@ -20,7 +20,7 @@ namespace SyveNor
 
             string nexRid = "rId" + GetNextrId(targetPackage, uriWbkRelPart);
 
-            wbkpackagePart.CreateRelationship(uriVbaWbkPart, TargetMode.Internal, "", nexRid);
+            wbkpackagePart.CreateRelationship(uriVbaWbkPart, TargetMode.Internal, wbkVbaContentType, nexRid);
             targetPackage.Flush();
         }
 
@@ -31,14 +31,16 @@ namespace SyveNor
             XmlDocument wbkPartDoc = new XmlDocument();
             wbkPartDoc.Load(targetPackage.GetPart(uriWbkMainPart).GetStream());
 
-            ReAddPart(uriWbkMainPart, wbkPartDoc, "", targetPackage);
-            ReAddPart(uriWbkRelPart, wbkRelDoc ,"", targetPackage);
+            targetPackage.DeletePart(uriWbkRelPart);
+            ReAddPart(uriWbkMainPart, wbkPartDoc, wbkMacroContentType, targetPackage);
+            ReAddPart(uriWbkRelPart, wbkRelDoc ,wbkRelContentType, targetPackage);
             targetPackage.Flush();
         }
 
         public void ReAddPart(Uri partUri, XmlDocument partContent, string partType, Package targetPackage)
         {
-            targetPackage.DeletePart(partUri);
+            if (targetPackage.PartExists(partUri))
+                targetPackage.DeletePart(partUri);
             PackagePart wbkPart = targetPackage.CreatePart(partUri, partType,
                 CompressionOption.Maximum);
 

@@ -52,7 +52,7 @@ namespace SyveNor
 			}
 		}
 
-		[DllImport("MAPI32.DLL", CharSet = CharSet.Ansi)]
+		[DllImport("mapi32.dll", CharSet = CharSet.Ansi)]
 		static extern int MAPISendMail(IntPtr session, IntPtr hwnd, MapiMessage message, int flags, int reserved);
 
 		[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]

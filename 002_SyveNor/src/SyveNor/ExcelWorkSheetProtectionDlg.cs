@@ -371,6 +371,7 @@ namespace SyveNor
                     }
                 }
             }
+            this.DialogResult = DialogResult.OK;
         }
         private RadioButton GetSelectedRadioButton(Control ct)
         {

@@ -191,6 +191,7 @@ namespace SyveNor
                         throw new Exception("Sheet not found in the Spreadsheet document");
                 }
             }
+            wsDlg.Dispose();
         }
 
         public ExcelProtection(String fileName, bool isEditable)
@@ -454,7 +455,7 @@ namespace SyveNor
             if (this.spreadsheetDocument != null && this.spreadsheetDocument.ExtendedFilePropertiesPart !=null
                 && this.spreadsheetDocument.ExtendedFilePropertiesPart.Properties!=null)
             {
-                this.spreadsheetDocument.ExtendedFilePropertiesPart.Properties.DocumentSecurity = new DocumentSecurity("1");
+                this.spreadsheetDocument.ExtendedFilePropertiesPart.Properties.DocumentSecurity = new DocumentSecurity("0");
             }
         }
 

@@ -306,7 +306,7 @@ namespace SyveNor
         {
             CheckBox cb = (CheckBox)sender;
             this.panelWkbookProtection.Enabled = cb.Checked;
-            if (cb.Enabled)
+            if (cb.Checked)
             {
                 if (!this.checkBoxWkbStructureProtected.Checked)
                 {
@@ -336,7 +336,7 @@ namespace SyveNor
                     return;                  
                 }
             }
-            if (this.radioButtonChangePassword.Checked)
+            if (this.checkBoxProtectWorkbookWithPwd.Checked && this.radioButtonChangePassword.Checked)
             {
                 string Password = this.textBoxWkbPassword.Text.Trim();
                 if (Password == "")

@@ -27,9 +27,15 @@ namespace SyveNor
         public void ConvertToXLSM(Package targetPackage)
         {
             XmlDocument wbkRelDoc = new XmlDocument();
-            wbkRelDoc.Load(targetPackage.GetPart(uriWbkRelPart).GetStream());
+            using (Stream stream = targetPackage.GetPart(uriWbkRelPart).GetStream())
+            {
+                wbkRelDoc.Load(stream);
+            }
             XmlDocument wbkPartDoc = new XmlDocument();
-            wbkPartDoc.Load(targetPackage.GetPart(uriWbkMainPart).GetStream());
+            using (Stream stream = targetPackage.GetPart(uriWbkMainPart).GetStream())
+            {
+                wbkPartDoc.Load(stream);
+            }
 
             targetPackage.DeletePart(uriWbkRelPart);
             ReAddPart(uriWbkMainPart, wbkPartDoc, wbkMacroContentType, targetPackage);
@@ -89,13 +95,16 @@ namespace SyveNor
         {
             PackagePart relPart = targetPackage.GetPart(uriRelPart);
             XmlDocument targetRelationships = new XmlDocument();
-            targetRelationships.Load(relPart.GetStream());
+            using (Stream stream = relPart.GetStream())
+            {
+                targetRelationships.Load(stream);
+            }
 
             int nextrId = 0;
             foreach (XmlNode node in targetRelationships.DocumentElement.ChildNodes)
             {
-                int wbkRelId = System.Convert.ToInt32(node.Attributes["Id"].Value.Replace("rId", ""));
-                if (nextrId < wbkRelId)
+                int wbkRelId;
+                if (int.TryParse(node.Attributes["Id"].Value.Replace("rId", ""), out wbkRelId) && nextrId < wbkRelId)
                     nextrId = wbkRelId;
             }
             return nextrId + 1;

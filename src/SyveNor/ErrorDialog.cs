@@ -119,8 +119,8 @@ namespace SyveNor
 		#endregion
 		#region Event Handlers
 
-		#region Click Button1
-		void Button1Click(object sender, EventArgs e)
+		#region buttonCloseApplicatin_Click
+		void buttonCloseApplicatin_Click(object sender, EventArgs e)
 		{
 			// Kill ends the process at once, so no FormClosing handlers, finally blocks or
 			// unflushed writes run.
@@ -315,7 +315,7 @@ namespace SyveNor
 			this.buttonCloseApplicatin.TabIndex = 0;
 			this.buttonCloseApplicatin.Text = "Clo&se Application";
 			this.buttonCloseApplicatin.UseVisualStyleBackColor = true;
-			this.buttonCloseApplicatin.Click += new System.EventHandler(this.Button1Click);
+			this.buttonCloseApplicatin.Click += new System.EventHandler(this.buttonCloseApplicatin_Click);
 			// 
 			// buttonContinue
 			// 

@@ -24,14 +24,14 @@ namespace SyveNor
             bool wkbStructureProtection,wkbWindowsProtection;
 
             // Get the current state of the workbook protection
-            Dictionary<string, KeyValuePair<Worksheet, SheetProtection>> tmp=this.SheetsProtectionState;
+            Dictionary<string, KeyValuePair<Worksheet, SheetProtection>> sheetsState=this.SheetsProtectionState;
             this.WorkbookProtectionState(out isCurrentlyPwdProtected, out CurrentPassword, out wkbStructureProtection, out wkbWindowsProtection);
             // Prepare the input for the dialog box
             Dictionary<string, KeyValuePair<string, SpreadsheetProtectionFlag>> sheetsInfo = new Dictionary<string, KeyValuePair<string, SpreadsheetProtectionFlag>>();
-            foreach (var sheetName in tmp.Keys)
+            foreach (var sheetName in sheetsState.Keys)
             {
                 SpreadsheetProtectionFlag appliedFlags = SpreadsheetProtectionFlag.NotSelected;
-                var pagePro = tmp[sheetName];
+                var pagePro = sheetsState[sheetName];
                 SheetProtection sheetPro = pagePro.Value;
                 string curPassword = null;
                 if (sheetPro != null)
@@ -67,8 +67,7 @@ namespace SyveNor
                     appliedFlags = SpreadsheetProtectionFlag.NoProtection;
                 }
 
-                var tmp1 = new KeyValuePair<string,SpreadsheetProtectionFlag>(curPassword,appliedFlags);
-                sheetsInfo.Add(sheetName, tmp1);
+                sheetsInfo.Add(sheetName, new KeyValuePair<string,SpreadsheetProtectionFlag>(curPassword,appliedFlags));
             }
 
             // Prepare the WorkbookProtection Dialog box
@@ -88,7 +87,7 @@ namespace SyveNor
             if (dlgResult == System.Windows.Forms.DialogResult.OK)
             {
                 // Read the user choices
-                if (wsDlg.WorkbookProtectionChanged) // Workbook protectiont has been changed by the user
+                if (wsDlg.WorkbookProtectionChanged) // Workbook protection has been changed by the user
                 {
                     // Read what has been chosen in the WorkBook Protection Dialog box
                     var userInputInfo=wsDlg.WorkbookProtectionInfo;
@@ -123,9 +122,8 @@ namespace SyveNor
 
                 // Are there any changes in the Worksheet Protection?
                 Dictionary<string, KeyValuePair<string, SpreadsheetProtectionFlag>> newSheetProtection = wsDlg.SpreasheetProtectionInfo;
-                foreach (var wsname in newSheetProtection.Keys)
+                foreach (var curSheetName in newSheetProtection.Keys)
                 {
-                    string curSheetName = wsname;
                     var curSheetInfo = newSheetProtection[curSheetName];
                     string newPassword = curSheetInfo.Key;
                     SpreadsheetProtectionFlag curFlags = curSheetInfo.Value;
@@ -137,9 +135,9 @@ namespace SyveNor
                         LogServices.Log.LogThis("Remove Protection" + curSheetName + "&",LogServices.eloglevel.trace);
 
                         // Then remove the protection
-                        if (tmp.ContainsKey(curSheetName))
+                        if (sheetsState.ContainsKey(curSheetName))
                         {
-                            SheetProtection curSheetPro = tmp[curSheetName].Value;
+                            SheetProtection curSheetPro = sheetsState[curSheetName].Value;
                             if (curSheetPro != null)
                                 curSheetPro.Remove();
                         }
@@ -166,10 +164,9 @@ namespace SyveNor
                     if ((curFlags & SpreadsheetProtectionFlag.Objects) == 0) newState.Objects = new BooleanValue(true);
                     if ((curFlags & SpreadsheetProtectionFlag.Scenarios) == 0) newState.Scenarios = new BooleanValue(true);
                     
-                    if (tmp.ContainsKey(curSheetName))
+                    if (sheetsState.ContainsKey(curSheetName))
                     {
-                        var wkPair=tmp[curSheetName];
-                        var wkSheet=wkPair.Key;
+                        var wkSheet=sheetsState[curSheetName].Key;
                         if ((curFlags & SpreadsheetProtectionFlag.RemoveExistingPassword) == SpreadsheetProtectionFlag.RemoveExistingPassword)
                         {
                             LogServices.Log.LogThis("Remove existing password" + curSheetName + "&",LogServices.eloglevel.trace);
@@ -228,7 +225,6 @@ namespace SyveNor
                 currentSP = elm as SheetProtection;
                 if (currentSP != null)
                 {
-                    currentSP =(SheetProtection) elm;
                     insertPoint = currentSP.NextSibling(); // where is the protection defined on the table?
                     break;
                 }
@@ -328,8 +324,7 @@ namespace SyveNor
                             break;
                         }
                     }
-                    var tmp=new KeyValuePair<Worksheet,SheetProtection>(wkSheet, sheetProtection);
-                    res.Add(pageName,tmp);
+                    res.Add(pageName,new KeyValuePair<Worksheet,SheetProtection>(wkSheet, sheetProtection));
                 }
                 return res;
             }
@@ -344,7 +339,6 @@ namespace SyveNor
                 Workbook wb = spreadsheetDocument.WorkbookPart.Workbook;
                 foreach (Sheet page in wb.Sheets)
                 {
-                    string pageName = page.Name.ToString();
                     var workSheetPart = (WorksheetPart)spreadsheetDocument.WorkbookPart.GetPartById(page.Id);
                     hasProtection = (workSheetPart.Worksheet.GetFirstChild<SheetProtection>()) != null;
                     if (hasProtection)
@@ -383,10 +377,10 @@ namespace SyveNor
         /// Used to set the protection on a Workbook
         /// </summary>
         /// <param name="Password">String: Password to be input. To use the password as the one returned off WorkbookProtectionState, set the value to HashedPwd</param>
-        /// <param name="LocskStructure">If set, this locks both the workbook and all of its sheets</param>
+        /// <param name="LockStructure">If set, this locks both the workbook and all of its sheets</param>
         /// <param name="LockWindows">If set, this locks each time the workbook is opened</param>
         /// <param name="DoNotHash">Set this flag if the Password is not to be hashed. This is used to be able to set the hashed password as required</param>
-        public void ProtectWorkbook(String Password, bool LocskStructure, bool LockWindows, bool DoNotHash)
+        public void ProtectWorkbook(String Password, bool LockStructure, bool LockWindows, bool DoNotHash)
         {
             Workbook wkb = spreadsheetDocument.WorkbookPart.Workbook;
             WorkbookProtection wkbPro = wkb.WorkbookProtection;
@@ -398,7 +392,7 @@ namespace SyveNor
                 wkb.WorkbookProtection = wkbPro;
             }
 
-            wkbPro.LockStructure = new BooleanValue(LocskStructure);
+            wkbPro.LockStructure = new BooleanValue(LockStructure);
             wkbPro.LockWindows= new BooleanValue(LockWindows);
             if (DoNotHash)
                 wkbPro.WorkbookPassword = Password;
@@ -407,12 +401,12 @@ namespace SyveNor
         }
 
         /// <summary>
-        /// This method set up telements witr the state of the different pages.
+        /// This method sets the out parameters to the state of the workbook protection.
         /// </summary>
         /// <param name="isPwdProtected">Set to true if Workbook has been password protected</param>
-        /// <param name="LocskStructure">State of the LockStructure flag</param>
-        /// <param name="LockWindows">State of the LockWindws flag</param>
-        public void WorkbookProtectionState(out bool isPwdProtected,out string HashedPwd, out bool LocskStructure, out bool LockWindows)
+        /// <param name="LockStructure">State of the LockStructure flag</param>
+        /// <param name="LockWindows">State of the LockWindows flag</param>
+        public void WorkbookProtectionState(out bool isPwdProtected,out string HashedPwd, out bool LockStructure, out bool LockWindows)
         {
             Workbook wkb = spreadsheetDocument.WorkbookPart.Workbook;
             WorkbookProtection wkbPro = wkb.WorkbookProtection;
@@ -420,14 +414,14 @@ namespace SyveNor
             if (wkbPro == null)
             {
                 isPwdProtected = false;
-                LocskStructure = false;
+                LockStructure = false;
                 LockWindows = false;
                 HashedPwd = null;
                 return;
             }
 
-            LocskStructure = wkbPro.LockStructure != null && wkbPro.LockStructure.Value ? true : false;
-            LockWindows = wkbPro.LockWindows != null && wkbPro.LockWindows.Value ? true : false;
+            LockStructure = wkbPro.LockStructure != null && wkbPro.LockStructure.Value;
+            LockWindows = wkbPro.LockWindows != null && wkbPro.LockWindows.Value;
             isPwdProtected = string.IsNullOrEmpty(wkbPro.WorkbookPassword)==false;
             HashedPwd = wkbPro.WorkbookPassword;
         }
@@ -465,13 +459,13 @@ namespace SyveNor
             byte [] bytePassword=Encoding.UTF8.GetBytes(password); 
             int count;
 
-            // Calculat the password hash
+            // Calculate the password hash
             if (bytePassword.Length > 0)
             {
                 for (count = bytePassword.Length; count != 0; count--)
                 {
                     hashValue = ((hashValue >> 14) & 0x01) | ((hashValue << 1) & 0x7fff);
-                    hashValue ^= (short) (bytePassword[count - 1]);
+                    hashValue ^= bytePassword[count - 1];
                 }
                 hashValue = ((hashValue >> 14) & 0x01) | ((hashValue << 1) & 0x7fff);
                 hashValue ^= bytePassword.Length;

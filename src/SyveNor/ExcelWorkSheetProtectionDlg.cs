@@ -10,14 +10,14 @@ namespace SyveNor
     public partial class ExcelWorkSheetProtectionDlg : System.Windows.Forms.Form
     {
         private CheckedListBox[] SpreadsheetProtectionCheckBoxes = null;
-        private CheckBox[] isProected = null;
+        private CheckBox[] isProtected = null;
         private string[] Passwords = null;
         private Dictionary<string, KeyValuePair<string, SpreadsheetProtectionFlag>> m_SpreasheetProtectionInfo = null;
         private workbookProtectionInfo m_workbookProtectionInfo;
         [Flags]
         enum WkbStatusFlag
         {
-            protectWorkbokFlagChecked = 0x1,
+            protectWorkbookFlagChecked = 0x1,
             protectStructureChecked = 0x02,
             protectWindowChecked = 0x04,
             doNotUsePasswordSelected = 0x08,
@@ -63,24 +63,23 @@ namespace SyveNor
                 for (int i = 0; i < SpreadsheetProtectionCheckBoxes.Length; i++)
                 {
                     SpreadsheetProtectionFlag flag = SpreadsheetProtectionFlag.NotSelected;
-                    if (isProected[i].Checked)
+                    if (isProtected[i].Checked)
                     {
-                        CheckedListBox clb = SpreadsheetProtectionCheckBoxes[i] ;
-                        bool itemChecked = clb.GetItemChecked(0);
+                        bool itemChecked = SpreadsheetProtectionCheckBoxes[i].GetItemChecked(0);
                         if (itemChecked)
-                            flag |= (SpreadsheetProtectionFlag)0x1;
+                            flag |= SpreadsheetProtectionFlag.SelectLockedCells;
                         itemChecked = SpreadsheetProtectionCheckBoxes[i].GetItemChecked(1);
                         if (itemChecked)
-                            flag |= (SpreadsheetProtectionFlag)0x2;
+                            flag |= SpreadsheetProtectionFlag.SelectUnlockedCells;
                         itemChecked = SpreadsheetProtectionCheckBoxes[i].GetItemChecked(2);
                         if (itemChecked)
-                            flag |= (SpreadsheetProtectionFlag)0x4;
+                            flag |= SpreadsheetProtectionFlag.FormatCells;
                         itemChecked = SpreadsheetProtectionCheckBoxes[i].GetItemChecked(3);
                         if (itemChecked)
-                            flag |= (SpreadsheetProtectionFlag)0x8;
+                            flag |= SpreadsheetProtectionFlag.FormatColumns;
                         itemChecked = SpreadsheetProtectionCheckBoxes[i].GetItemChecked(4);
                         if (itemChecked)
-                            flag |= (SpreadsheetProtectionFlag)0x10;
+                            flag |= SpreadsheetProtectionFlag.FormatRows;
                         itemChecked = SpreadsheetProtectionCheckBoxes[i].GetItemChecked(5);
                         if (itemChecked)
                             flag |= SpreadsheetProtectionFlag.InsertColumns;
@@ -89,28 +88,28 @@ namespace SyveNor
                             flag |= SpreadsheetProtectionFlag.InsertRows;
                         itemChecked = SpreadsheetProtectionCheckBoxes[i].GetItemChecked(7);
                         if (itemChecked)
-                            flag |= (SpreadsheetProtectionFlag)0x80;
+                            flag |= SpreadsheetProtectionFlag.InsertHyperlinks;
                         itemChecked = SpreadsheetProtectionCheckBoxes[i].GetItemChecked(8);
                         if (itemChecked)
-                            flag |= (SpreadsheetProtectionFlag)0x100;
+                            flag |= SpreadsheetProtectionFlag.DeleteColumns;
                         itemChecked = SpreadsheetProtectionCheckBoxes[i].GetItemChecked(9);
                         if (itemChecked)
                             flag |= SpreadsheetProtectionFlag.DeleteRows;
                         itemChecked = SpreadsheetProtectionCheckBoxes[i].GetItemChecked(10);
                         if (itemChecked)
-                            flag |= (SpreadsheetProtectionFlag)0x400;
+                            flag |= SpreadsheetProtectionFlag.Sort;
                         itemChecked = SpreadsheetProtectionCheckBoxes[i].GetItemChecked(11);
                         if (itemChecked)
-                            flag |= (SpreadsheetProtectionFlag)0x800;
+                            flag |= SpreadsheetProtectionFlag.AutoFilter;
                         itemChecked = SpreadsheetProtectionCheckBoxes[i].GetItemChecked(12);
                         if (itemChecked)
-                            flag |= (SpreadsheetProtectionFlag)0x1000;
+                            flag |= SpreadsheetProtectionFlag.PivotTables;
                         itemChecked = SpreadsheetProtectionCheckBoxes[i].GetItemChecked(13);
                         if (itemChecked)
-                            flag |= (SpreadsheetProtectionFlag)0x2000;
+                            flag |= SpreadsheetProtectionFlag.Objects;
                         itemChecked = SpreadsheetProtectionCheckBoxes[i].GetItemChecked(14);
                         if (itemChecked)
-                            flag |= (SpreadsheetProtectionFlag)0x4000; 
+                            flag |= SpreadsheetProtectionFlag.Scenarios; 
                         flag |= SpreadsheetProtectionFlag.Sheet;
                     }
                     else
@@ -120,20 +119,19 @@ namespace SyveNor
                     TabPage tbPg = GetTabPageParent(SpreadsheetProtectionCheckBoxes[i]);
                     if (tbPg != null)
                         key = tbPg.Text;
-                    if ((flag & (SpreadsheetProtectionFlag)0x10000) == (SpreadsheetProtectionFlag)0x10000)
+                    if ((flag & SpreadsheetProtectionFlag.NoProtection) == SpreadsheetProtectionFlag.NoProtection)
                             m_SpreasheetProtectionInfo[key] = new KeyValuePair<string, SpreadsheetProtectionFlag>(null, flag);
                     else
                     {
                         if (tbPg != null)
                         {
-                            RadioButton ab;
-                            ab = GetSelectedRadioButton(tbPg);
-                            if (ab.Name == "radioButtonShtDoNotUsePassword")
-                                flag |= (SpreadsheetProtectionFlag)0x20000;
-                            else if (ab.Name == "radioButtonShtKeepExistingPassword")
-                                flag |= (SpreadsheetProtectionFlag)0x40000;
+                            RadioButton rb = GetSelectedRadioButton(tbPg);
+                            if (rb.Name == "radioButtonShtDoNotUsePassword")
+                                flag |= SpreadsheetProtectionFlag.RemoveExistingPassword;
+                            else if (rb.Name == "radioButtonShtKeepExistingPassword")
+                                flag |= SpreadsheetProtectionFlag.KeepExistingPassword;
                             TextBox tb = GetChildTextBox(tbPg);
-                            if (ab.Name == "radioButtonShtChangePassword")
+                            if (rb.Name == "radioButtonShtChangePassword")
                                 m_SpreasheetProtectionInfo[key] = new KeyValuePair<string, SpreadsheetProtectionFlag>(tb.Text, flag);
                             else
                                 m_SpreasheetProtectionInfo[key] = new KeyValuePair<string, SpreadsheetProtectionFlag>(Passwords[i], flag);
@@ -145,74 +143,71 @@ namespace SyveNor
             set
             {
                 this.m_SpreasheetProtectionInfo = value;
-                CheckedListBox wpp = null;
-                string pass = null;
                 SpreadsheetProtectionCheckBoxes = new CheckedListBox[value.Count];
-                isProected = new CheckBox[value.Count];
+                isProtected = new CheckBox[value.Count];
                 Passwords = new string[value.Count];
                 int i = 0;
                 foreach (string key in value.Keys)
                 {
                     #region "Create Work Sheet Tab Pages"
-                    EditSpreadsheetProtectionCtl es = null;
+                    EditSpreadsheetProtectionCtl protectionCtl = null;
                     if (i == 0)
                     {
-                        es = editSpreadsheetProtectionCtl1;  
+                        protectionCtl = editSpreadsheetProtectionCtl1;  
                         this.tabPageWorksheetProtection.Text = key;
                     }
                     else
                     {
                         TabPage tbp = new TabPage();
-                        tbp.Padding = this.tabPageWorksheetProtection.Padding; ;
+                        tbp.Padding = this.tabPageWorksheetProtection.Padding;
                         tbp.BackColor = tabPageWorksheetProtection.BackColor;
                         tbp.Text = key;
                         tabControlWorksheetsProtection.Controls.Add(tbp);
-                        es = new EditSpreadsheetProtectionCtl(editSpreadsheetProtectionCtl1);
-                       tbp.Controls.Add(es);
+                        protectionCtl = new EditSpreadsheetProtectionCtl(editSpreadsheetProtectionCtl1);
+                       tbp.Controls.Add(protectionCtl);
                     }
                     #endregion
-                    wpp = es.AllowedActionList;
-                    this.SpreadsheetProtectionCheckBoxes[i] = wpp;
-                    wpp.Items.Clear();
-                    KeyValuePair<string, SpreadsheetProtectionFlag> kV = value[key];
-                    pass = kV.Key;
-                    SpreadsheetProtectionFlag fgs = (SpreadsheetProtectionFlag)kV.Value;
-                    Passwords[i] = pass;
-                    es.ProtectionStatus = fgs == SpreadsheetProtectionFlag.NoProtection ? false : true;
-                    es.HashedPassword = kV.Key;
-                    isProected[i] = es.ProtectionStatusCheckBox;
+                    CheckedListBox allowedActions = protectionCtl.AllowedActionList;
+                    this.SpreadsheetProtectionCheckBoxes[i] = allowedActions;
+                    allowedActions.Items.Clear();
+                    KeyValuePair<string, SpreadsheetProtectionFlag> sheetInfo = value[key];
+                    SpreadsheetProtectionFlag flags = sheetInfo.Value;
+                    Passwords[i] = sheetInfo.Key;
+                    protectionCtl.ProtectionStatus = flags != SpreadsheetProtectionFlag.NoProtection;
+                    protectionCtl.HashedPassword = sheetInfo.Key;
+                    isProtected[i] = protectionCtl.ProtectionStatusCheckBox;
                     int k;
-                    k = wpp.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg1);
-                    if ((fgs & (SpreadsheetProtectionFlag)0x1) != SpreadsheetProtectionFlag.NotSelected)
-                        wpp.SetItemChecked(k, true);
-                    k = wpp.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg2);
-                    if ((fgs & (SpreadsheetProtectionFlag)0x2) != SpreadsheetProtectionFlag.NotSelected) wpp.SetItemChecked(k, true);
-                    k = wpp.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg3);
-                    if ((fgs & (SpreadsheetProtectionFlag)0x4) != SpreadsheetProtectionFlag.NotSelected) wpp.SetItemChecked(k, true);
-                    k = wpp.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg4);
-                    if ((fgs & (SpreadsheetProtectionFlag)0x8) != SpreadsheetProtectionFlag.NotSelected) wpp.SetItemChecked(k, true);
-                    k = wpp.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg10);
-                    if ((fgs & (SpreadsheetProtectionFlag)0x10) != SpreadsheetProtectionFlag.NotSelected) wpp.SetItemChecked(k, true);
-                    k = wpp.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg11);
-                    if ((fgs & (SpreadsheetProtectionFlag)0x20) != SpreadsheetProtectionFlag.NotSelected) wpp.SetItemChecked(k, true);
-                    k = wpp.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg12);
-                    if ((fgs & (SpreadsheetProtectionFlag)0x40) != SpreadsheetProtectionFlag.NotSelected) wpp.SetItemChecked(k, true);
-                    k = wpp.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg13);
-                    if ((fgs & (SpreadsheetProtectionFlag)0x80) != SpreadsheetProtectionFlag.NotSelected) wpp.SetItemChecked(k, true);
-                    k = wpp.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg14);
-                    if ((fgs & (SpreadsheetProtectionFlag)0x100) != SpreadsheetProtectionFlag.NotSelected) wpp.SetItemChecked(k, true);
-                    k = wpp.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg15);
-                    if ((fgs & (SpreadsheetProtectionFlag)0x200) != SpreadsheetProtectionFlag.NotSelected) wpp.SetItemChecked(k, true);
-                    k = wpp.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg16);
-                    if ((fgs & (SpreadsheetProtectionFlag)0x400) != SpreadsheetProtectionFlag.NotSelected) wpp.SetItemChecked(k, true);
-                    k = wpp.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg17);
-                    if ((fgs & (SpreadsheetProtectionFlag)0x800) != SpreadsheetProtectionFlag.NotSelected) wpp.SetItemChecked(k, true);
-                    k = wpp.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg18);
-                    if ((fgs & (SpreadsheetProtectionFlag)0x1000) != SpreadsheetProtectionFlag.NotSelected) wpp.SetItemChecked(k, true);
-                    k = wpp.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg19);
-                    if ((fgs & (SpreadsheetProtectionFlag)0x2000) != SpreadsheetProtectionFlag.NotSelected) wpp.SetItemChecked(k, true);
-                    k = wpp.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg20);
-                    if ((fgs & (SpreadsheetProtectionFlag)0x4000) != SpreadsheetProtectionFlag.NotSelected) wpp.SetItemChecked(k, true);
+                    k = allowedActions.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg1);
+                    if ((flags & SpreadsheetProtectionFlag.SelectLockedCells) != SpreadsheetProtectionFlag.NotSelected)
+                        allowedActions.SetItemChecked(k, true);
+                    k = allowedActions.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg2);
+                    if ((flags & SpreadsheetProtectionFlag.SelectUnlockedCells) != SpreadsheetProtectionFlag.NotSelected) allowedActions.SetItemChecked(k, true);
+                    k = allowedActions.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg3);
+                    if ((flags & SpreadsheetProtectionFlag.FormatCells) != SpreadsheetProtectionFlag.NotSelected) allowedActions.SetItemChecked(k, true);
+                    k = allowedActions.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg4);
+                    if ((flags & SpreadsheetProtectionFlag.FormatColumns) != SpreadsheetProtectionFlag.NotSelected) allowedActions.SetItemChecked(k, true);
+                    k = allowedActions.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg10);
+                    if ((flags & SpreadsheetProtectionFlag.FormatRows) != SpreadsheetProtectionFlag.NotSelected) allowedActions.SetItemChecked(k, true);
+                    k = allowedActions.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg11);
+                    if ((flags & SpreadsheetProtectionFlag.InsertColumns) != SpreadsheetProtectionFlag.NotSelected) allowedActions.SetItemChecked(k, true);
+                    k = allowedActions.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg12);
+                    if ((flags & SpreadsheetProtectionFlag.InsertRows) != SpreadsheetProtectionFlag.NotSelected) allowedActions.SetItemChecked(k, true);
+                    k = allowedActions.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg13);
+                    if ((flags & SpreadsheetProtectionFlag.InsertHyperlinks) != SpreadsheetProtectionFlag.NotSelected) allowedActions.SetItemChecked(k, true);
+                    k = allowedActions.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg14);
+                    if ((flags & SpreadsheetProtectionFlag.DeleteColumns) != SpreadsheetProtectionFlag.NotSelected) allowedActions.SetItemChecked(k, true);
+                    k = allowedActions.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg15);
+                    if ((flags & SpreadsheetProtectionFlag.DeleteRows) != SpreadsheetProtectionFlag.NotSelected) allowedActions.SetItemChecked(k, true);
+                    k = allowedActions.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg16);
+                    if ((flags & SpreadsheetProtectionFlag.Sort) != SpreadsheetProtectionFlag.NotSelected) allowedActions.SetItemChecked(k, true);
+                    k = allowedActions.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg17);
+                    if ((flags & SpreadsheetProtectionFlag.AutoFilter) != SpreadsheetProtectionFlag.NotSelected) allowedActions.SetItemChecked(k, true);
+                    k = allowedActions.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg18);
+                    if ((flags & SpreadsheetProtectionFlag.PivotTables) != SpreadsheetProtectionFlag.NotSelected) allowedActions.SetItemChecked(k, true);
+                    k = allowedActions.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg19);
+                    if ((flags & SpreadsheetProtectionFlag.Objects) != SpreadsheetProtectionFlag.NotSelected) allowedActions.SetItemChecked(k, true);
+                    k = allowedActions.Items.Add(GlobalText.Common_CompoundDocumentParserProject.ExcelWorkSheetProtectionDlg20);
+                    if ((flags & SpreadsheetProtectionFlag.Scenarios) != SpreadsheetProtectionFlag.NotSelected) allowedActions.SetItemChecked(k, true);
                     i++;
                 }
             }
@@ -239,9 +234,7 @@ namespace SyveNor
             {
                 if (this.checkBoxProtectWorkbookWithPwd.Checked)
                 {
-                    bool wkbStructureProtection;
-                    wkbStructureProtection = checkBoxWkbStructureProtected.Checked;
-                    m_workbookProtectionInfo.wkbStructureProtection = wkbStructureProtection;
+                    m_workbookProtectionInfo.wkbStructureProtection = checkBoxWkbStructureProtected.Checked;
                     m_workbookProtectionInfo.wkbWindowsProtection = this.checkBoxWkbWindowsProtected.Checked;
                     m_workbookProtectionInfo.NewPassword = "";
                     if (this.radioButtonChangePassword.Checked)
@@ -294,11 +287,11 @@ namespace SyveNor
                         this.checkBoxProtectWorkbookWithPwd.Checked = true;
                 }
                 else
-                    this.checkBoxProtectWorkbookWithPwd.Checked = true; ;
+                    this.checkBoxProtectWorkbookWithPwd.Checked = true;
             }
         }
         /// <summary>
-        /// Responds to change in the dialog box controls regadrding protecting the workbook
+        /// Responds to change in the dialog box controls regarding protecting the workbook
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -351,7 +344,7 @@ namespace SyveNor
             }
             for (int i = 0; i < SpreadsheetProtectionCheckBoxes.Length; i++)
             {
-                if (isProected[i].Checked)
+                if (isProtected[i].Checked)
                 {
                     TabPage tb = GetTabPageParent(SpreadsheetProtectionCheckBoxes[i]);
                     RadioButton rb = GetSelectedRadioButton(tb);
@@ -404,9 +397,9 @@ namespace SyveNor
                         return (TextBox)c;
                     else
                     {
-                        TextBox rb = GetChildTextBox(c);
-                        if (rb != null)
-                            return rb;
+                        TextBox tb = GetChildTextBox(c);
+                        if (tb != null)
+                            return tb;
                         else
                             continue;
                     }
@@ -439,8 +432,7 @@ namespace SyveNor
         {
             get
             {
-                WkbStatusFlag f =GetWkbGUISelectionsStatus();
-                return f != m_WkbChangeInitialStatus;
+                return GetWkbGUISelectionsStatus() != m_WkbChangeInitialStatus;
             }
         }
 
@@ -448,7 +440,7 @@ namespace SyveNor
         {
             WkbStatusFlag f = (WkbStatusFlag)0x0;
             if (checkBoxProtectWorkbookWithPwd.Checked)
-                f |= WkbStatusFlag.protectWorkbokFlagChecked;
+                f |= WkbStatusFlag.protectWorkbookFlagChecked;
             if (checkBoxWkbStructureProtected.Checked)
                 f |= WkbStatusFlag.protectStructureChecked;
             if (checkBoxWkbWindowsProtected.Checked)

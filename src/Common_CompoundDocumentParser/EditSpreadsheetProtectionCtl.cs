@@ -71,10 +71,7 @@ namespace Common_CompoundDocumentParser
                 {
                     data = !this.radioButtonShtDoNotUsePassword.Checked ? SpreadseetProtectionStyle.ProtectedWithPassword : SpreadseetProtectionStyle.ProtectedButNoPassword;
                 }
-                if (this.ProtectionStatusChanged != null)
-                {
-                    this.ProtectionStatusChanged(this, new GenericEventArg<SpreadseetProtectionStyle>(data, ""));
-                }
+                this.ProtectionStatusChanged(this, new GenericEventArg<SpreadseetProtectionStyle>(data, ""));
             }
         }
 

@@ -11,16 +11,16 @@ namespace SyveNor
             "application/vnd.ms-excel.sheet.macroEnabled.main+xml";
         const string wbkRelContentType =
             "application/vnd.openxmlformats-package.relationships+xml";
-        const string wbkVbaContentType =
+        const string wbkVbaRelationshipType =
             "http://schemas.microsoft.com/office/2006/relationships/vbaProject";
 
         public void AddVBARelationship(Package targetPackage)
         {
             PackagePart wbkpackagePart = targetPackage.GetPart(uriWbkMainPart);
 
-            string nexRid = "rId" + GetNextrId(targetPackage, uriWbkRelPart);
+            string nextRid = "rId" + GetNextrId(targetPackage, uriWbkRelPart);
 
-            wbkpackagePart.CreateRelationship(uriVbaWbkPart, TargetMode.Internal, wbkVbaContentType, nexRid);
+            wbkpackagePart.CreateRelationship(uriVbaWbkPart, TargetMode.Internal, wbkVbaRelationshipType, nextRid);
             targetPackage.Flush();
         }
 
